@@ -46,8 +46,8 @@ namespace SetITHitWebDAVServerLicense
             {
                 // Uses the code base path because the working directory set by an installer may
                 // differ.
-                string currentDirectoryName = Path.GetDirectoryName(new Uri(Assembly.GetCallingAssembly().EscapedCodeBase).LocalPath);
-                return Assembly.LoadFrom(Path.Combine(currentDirectoryName, "ITHit.WebDAV.Server.Wizard.dll"));
+                string assemblyDirectoryName = Path.GetDirectoryName(new Uri(Assembly.GetCallingAssembly().EscapedCodeBase).LocalPath);
+                return Assembly.LoadFrom(Path.Combine(assemblyDirectoryName, "ITHit.WebDAV.Server.Wizard.dll"));
             }
 
             // Returning null leaves other assemblies to the default load failure.
